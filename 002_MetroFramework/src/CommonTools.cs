@@ -40,7 +40,7 @@ namespace MetroFramework
             // Shrinks the font on forms smaller than the base and grows it on larger ones.
             // ScaleRatio 5 with Cross 0.5 takes 2.5 off the size. A result of zero or less makes
             // the Font constructor throw.
-            return new Font(CurrentFont.FontFamily.Name, CurrentFont.Size - ScaleRatio * (1f - GetScreenRatio(CurrentForm).Cross), CurrentFont.Style);
+            return new Font(CurrentFont.FontFamily.Name, CurrentFont.Size - ScaleRatio * (1f - GetScreenRatio(CurrentForm).Cross), CurrentFont.Style, CurrentFont.Unit);
         }
 
     }

@@ -8,11 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using MetroFramework.Components;
 using MetroFramework.Controls;
 using MetroFramework.ControlsClass;
-using MetroFramework.Design;
 using MetroFramework.Drawing;
-using MetroFramework.Drawing.Html;
-using MetroFramework.Localization;
-using target = MetroFramework.Drawing.Html;
 
 namespace MetroFramework.Controls
 {

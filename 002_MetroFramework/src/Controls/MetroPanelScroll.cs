@@ -1,12 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
-using MetroFramework.Design;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 
 namespace MetroFramework.Controls
 {
-	[Designer("MetroFramework.Design.Controls.MetroScrollablePanelDesigner, MetroFramework.Design, Version=1.7.1.0, Culture=neutral, PublicKeyToken=5f91a84759bf584a")]
+	[Designer("MetroFramework.Design.Controls.MetroScrollablePanelDesigner, MetroFramework.Design")]
 	[ToolboxBitmap(typeof(Panel))]
 	public class MetroPanelScroll : MetroUserControl
 	{

@@ -6,12 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using System.Runtime.Serialization.Formatters.Binary;
 using MetroFramework.Components;
-using MetroFramework.Design;
 using MetroFramework.Drawing;
-using MetroFramework.Drawing.Html;
-using MetroFramework.Localization;
 using system = System.Windows.Forms;
-using target = MetroFramework.Drawing.Html;
 
 namespace MetroFramework.Controls
 {

@@ -182,11 +182,11 @@ namespace MetroFramework.ControlsClass
                     Parent.Controls.Add(m_actionBar);
                 }
 
-                //Menu In Action Bar
-                ActionBar.Menu = control;
-
                 //Initialize ActionBar
                 InitializeActionBar(ActionBar);
+
+                //Menu In Action Bar
+                ActionBar.Menu = control;
 
                 //Initialize Event ActionBar
                 InitializeEventActionBar(ActionBar);

@@ -212,7 +212,7 @@ namespace MetroFramewok.Drawing
             graphics.SmoothingMode = oldSmoothingMode;
         }
 
-        public static void FillRoundedRectangle(Graphics graphics, Brush brush, int x, int y, int width, int height,
+        public static void FillRoundedRectangle(this Graphics graphics, Brush brush, int x, int y, int width, int height,
             int radius, bool tlRadius = true, bool trRadius = true, bool brRadius = true, bool blRadius = true)
         {
             FillRoundedRectangle(graphics, brush, Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width),

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace MetroFramework.Controls
+{
+    public class MetroTableLayoutPanel : TableLayoutPanel
+    {
+    }
+}
