@@ -47,8 +47,10 @@ namespace MetroFramework.Controls
         private MetroStyleManager metroStyleManager;
 
         /// <summary>
-        /// Hides the native scroll bars while HorizontalScroll/VerticalScroll still report the
-        /// overflow and AutoScrollPosition still scrolls (MetroPanelScroll shows its own bars).
+        /// Asks that the native scroll bars not be drawn (MetroPanelScroll shows its own), while
+        /// HorizontalScroll/VerticalScroll still report the overflow and AutoScrollPosition still
+        /// scrolls. Only stored: Mono draws its scroll bars as child controls that it places
+        /// itself, with no public way to hide them and keep those two working.
         /// </summary>
         [DefaultValue(false)]
         [Category("Metro Appearance")]
