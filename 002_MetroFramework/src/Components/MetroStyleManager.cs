@@ -25,5 +25,26 @@ namespace MetroFramework.Components
             set { metroStyle = value; }
         }
         private MetroColorStyle metroStyle = MetroColorStyle.Blue;
+
+        /// <summary>
+        /// The style a control shows: its own when set, or in design mode; otherwise its
+        /// manager's, or Blue when it has none.
+        /// </summary>
+        internal static MetroColorStyle Resolve(MetroColorStyle own, MetroStyleManager manager, bool designMode)
+        {
+            if (designMode || own != MetroColorStyle.Default)
+                return own;
+            return manager != null ? manager.Style : MetroColorStyle.Blue;
+        }
+
+        /// <summary>
+        /// The theme a control shows, resolved as its style is, with Light as the last fallback.
+        /// </summary>
+        internal static MetroThemeStyle Resolve(MetroThemeStyle own, MetroStyleManager manager, bool designMode)
+        {
+            if (designMode || own != MetroThemeStyle.Default)
+                return own;
+            return manager != null ? manager.Theme : MetroThemeStyle.Light;
+        }
     }
 }

@@ -10,14 +10,7 @@ namespace MetroFramework.Controls
         [DefaultValue(MetroColorStyle.Default)]
         public MetroColorStyle Style
         {
-            // An explicit style, or design mode, returns the stored value. Otherwise the style
-            // manager's style is used, or Blue when there is no manager.
-            get
-            {
-                if (DesignMode || metroStyle != MetroColorStyle.Default)
-                    return metroStyle;
-                return StyleManager != null ? StyleManager.Style : MetroColorStyle.Blue;
-            }
+            get { return MetroStyleManager.Resolve(metroStyle, StyleManager, DesignMode); }
             set { metroStyle = value; }
         }
         private MetroColorStyle metroStyle;
@@ -26,13 +19,7 @@ namespace MetroFramework.Controls
         [DefaultValue(MetroThemeStyle.Default)]
         public MetroThemeStyle Theme
         {
-            // Same fallback as Style: stored value, then the manager's theme, then Light.
-            get
-            {
-                if (DesignMode || metroTheme != MetroThemeStyle.Default)
-                    return metroTheme;
-                return StyleManager != null ? StyleManager.Theme : MetroThemeStyle.Light;
-            }
+            get { return MetroStyleManager.Resolve(metroTheme, StyleManager, DesignMode); }
             set { metroTheme = value; }
         }
         private MetroThemeStyle metroTheme;

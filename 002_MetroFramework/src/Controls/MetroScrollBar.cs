@@ -35,7 +35,6 @@ namespace MetroFramework.Controls
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
                      ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
-            Width = scrollbarSize;
         }
 
         [Category("Metro Appearance")]
