@@ -92,6 +92,8 @@ namespace MetroFramework.Tests
                 Assert.Equal(first.Text, button.Text);
                 Assert.False(button.Enabled);
                 Assert.False(bar.Controls[2].Visible);
+                second.Visible = true;
+                Assert.True(bar.Controls[2].Visible);
                 Assert.Equal(200, bar.Width);
 
                 // Dynamic measures the texts and writes the width back into Info.
@@ -241,9 +243,13 @@ namespace MetroFramework.Tests
                 target.Text = "Renamed";
                 item.Enabled = false;
                 target.Visible = false;
+                item.Visible = false;
                 Assert.Equal("Renamed", toolTip.GetToolTip(toButton));
                 Assert.False(toItem.Enabled);
                 Assert.False(toButton.Visible);
+                Assert.False(toItem.Visible);
+                item.Visible = true;
+                Assert.True(toItem.Visible);
             }
         }
     }

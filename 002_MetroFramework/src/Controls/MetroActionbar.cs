@@ -184,7 +184,7 @@ namespace MetroFramework.Controls
 		private void Item_VisibleChanged(object sender, EventArgs e)
 		{
 			ToolStripMenuItem item = sender as ToolStripMenuItem;
-			(item.Tag as Control).Visible = item.Visible;
+			(item.Tag as Control).Visible = item.Available;
 		}
 
 		private int GetWidth()

@@ -730,7 +730,7 @@ namespace MetroFramework.ControlsClass
             {
                 ToolStripItem _itemControl = sender as ToolStripItem;
                 Control _item = GetItem(_itemControl);
-                _item.Visible = _itemControl.Visible;
+                _item.Visible = _itemControl.Available;
             }
         }
         /// <summary>
