@@ -195,14 +195,27 @@ namespace MetroFramework.Tests
                 Assert.True(Ui.PumpUntil(() => menu.Menu.Visible));
                 Assert.Equal(menu.MenuButton.PointToScreen(new Point(0, 50)), menu.Menu.Location);
 
-                // The header is painted in the style colour (Blue, the manager's default).
+                // The header's row alone is painted in the style colour (Blue, the manager's
+                // default), with its text in white; the other items keep their own look.
                 Ui.Pump(200);
-                Point corner = menu.Menu.PointToScreen(header.Bounds.Location);
-                using (Bitmap screen = new Bitmap(1, 1))
+                Color blue = Color.FromArgb(0, 174, 219);
+                using (Bitmap screen = new Bitmap(menu.Menu.Width, menu.Menu.Height))
                 {
                     using (Graphics g = Graphics.FromImage(screen))
-                        g.CopyFromScreen(corner.X + 2, corner.Y + 2, 0, 0, new Size(1, 1));
-                    Ui.AssertColor(Color.FromArgb(0, 174, 219), screen.GetPixel(0, 0), 0);
+                        g.CopyFromScreen(menu.Menu.Location, Point.Empty, screen.Size);
+                    Rectangle row = header.Bounds;
+                    Ui.AssertColor(blue, screen.GetPixel(row.X + 2, row.Y + 2), 0);
+                    // Only white text blended into the blue: no item text of its own drawn over it.
+                    int white = 0, other = 0;
+                    for (int x = row.Left; x < row.Right; x++)
+                        for (int y = row.Top; y < row.Bottom; y++)
+                        {
+                            Color pixel = screen.GetPixel(x, y);
+                            if (pixel.ToArgb() == Color.White.ToArgb()) white++;
+                            else if (pixel.B < blue.B) other++;
+                        }
+                    Assert.True(white > 5 && other == 0, "header row: " + white + " white, " + other + " other pixels");
+                    Assert.NotEqual(blue.ToArgb(), screen.GetPixel(menu.First.Bounds.Right - 5, menu.First.Bounds.Y + 25).ToArgb());
                 }
                 menu.Menu.Close();
             }

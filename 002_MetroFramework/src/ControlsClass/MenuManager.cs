@@ -330,6 +330,8 @@ namespace MetroFramework.ControlsClass
                         _toolStripMenuItem.Size = new Size(MenuInfo.ItemWidth, 20);
 
                         _toolStripMenuItem.Enabled = false;
+                        // Only MenuItem_Paint's text shows, not the item's own disabled text.
+                        _toolStripMenuItem.ForeColor = Color.Transparent;
 
                         _toolStripMenuItem.Paint += new PaintEventHandler(MenuItem_Paint);
                     }
@@ -345,9 +347,11 @@ namespace MetroFramework.ControlsClass
         {
             // Assumes the strip is a MetroContextMenu, whose theme and style give the colours.
             MetroContextMenu _metroContextMenu = ContextMenuStrip as MetroContextMenu;
-            Rectangle _clipRectangle = Rectangle.Inflate(e.ClipRectangle, 0, 0);
-
             ToolStripMenuItem _ToolStripMenuItem = sender as ToolStripMenuItem;
+            // The item's own row, not e.ClipRectangle: Mono passes the whole strip's clip. Mono
+            // also keeps Size at the value set while the laid-out row is larger, hence Bounds.Size.
+            Rectangle _clipRectangle = new Rectangle(Point.Empty, _ToolStripMenuItem.Bounds.Size);
+
             Color _color = MetroPaint.GetStyleColor(_metroContextMenu.Style);
             SolidBrush _SolidBrush = new SolidBrush(MetroPaint.ForeColor.Control.Normal(_metroContextMenu.Theme,
                                                                                         _metroContextMenu.Style));
@@ -356,13 +360,14 @@ namespace MetroFramework.ControlsClass
             _StringFormat.Alignment = StringAlignment.Near;
             _StringFormat.LineAlignment = StringAlignment.Center;
 
-            // Example: a clip of (0,0,100,20) becomes (5,0,100,20) after Offset and then
+            // The row is filled with the style colour before the text is drawn.
+            e.Graphics.FillRectangle(new SolidBrush(_color), _clipRectangle);
+
+            // Example: a row of (0,0,100,20) becomes (5,0,100,20) after Offset and then
             // (7,0,96,20) after Inflate. The text is indented 7 px and narrowed by 4 px.
             _clipRectangle.Offset(5, 0);
             _clipRectangle.Inflate(-2, 0);
 
-            // The whole clip is filled with the style colour before the text is drawn.
-            e.Graphics.Clear(_color);
             e.Graphics.DrawString(_ToolStripMenuItem.Text, _ToolStripMenuItem.Font, _SolidBrush,
                                  _clipRectangle, _StringFormat);
         }
