@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MetroFramework.Components;
@@ -89,7 +90,12 @@ namespace MetroFramework.Tests
                     new MetroLinearGaugeLabel { Text = "B", Weight = 3, Inverted = true }
                 }
             };
+            List<string> raised = new List<string>();
+            gauge.CustomPaintBackground += (s, e) => raised.Add("background");
+            gauge.CustomPaint += (s, e) => raised.Add("paint");
+            gauge.CustomPaintForeground += (s, e) => raised.Add("foreground");
             Bitmap face = Ui.Render(gauge);
+            Assert.Equal(new[] { "background", "paint", "foreground" }, raised);
 
             // Ticks every 20 px inside the top frame (band 0-20): x = 21, 41, ...
             Ui.AssertColor(Color.Black, face.GetPixel(21, 4), 0);
@@ -108,7 +114,12 @@ namespace MetroFramework.Tests
         public void PanelExtPaintsGradientWithRimAndShadowOrFlatFrame()
         {
             MetroPanelExt panel = new MetroPanelExt { Size = new Size(200, 106) };
+            List<string> raised = new List<string>();
+            panel.CustomPaintBackground += (s, e) => raised.Add("background");
+            panel.CustomPaint += (s, e) => raised.Add("paint");
+            panel.CustomPaintForeground += (s, e) => raised.Add("foreground");
             Bitmap face = Ui.Render(panel);
+            Assert.Equal(new[] { "background", "paint", "foreground" }, raised);
 
             Ui.AssertColor(ControlPaint.Dark(panel.BackColorTop, 0.2F), face.GetPixel(1, 50), 2);
             // The shadow starts at 2 + 100 / 2 = 52: a sharp step, where the gradient alone is smooth.

@@ -78,7 +78,14 @@ namespace MetroFramework.Controls
 			set
 			{
 				// Assigning a menu rebuilds every child control at once. Menu must not be null,
-				// because Initialize enumerates Menu.Items.
+				// because Initialize enumerates Menu.Items. The old menu's items stop updating it.
+				if (m_menu != null)
+					foreach (ToolStripItem item in m_menu.Items)
+					{
+						item.TextChanged -= Item_TextChanged;
+						item.EnabledChanged -= Item_EnabledChanged;
+						item.VisibleChanged -= Item_VisibleChanged;
+					}
 				m_menu = value;
 				Initialize();
 			}
@@ -92,7 +99,9 @@ namespace MetroFramework.Controls
 				this.Width = GetWidth();
 			else this.Width = 0;
 
-			this.Controls.Clear();
+			// Disposing each old child also removes it from Controls.
+			while (this.Controls.Count > 0)
+				this.Controls[0].Dispose();
 
 			// Only menu items and separators are mirrored; any other ToolStrip item type is
 			// skipped.
@@ -208,6 +217,7 @@ namespace MetroFramework.Controls
 							if (width > value) value = width;
 						}
 					}
+					g.Dispose();
 					// Dynamic mode writes the result back into Info.ItemWidth, so later Fixed
 					// reads see it.
 					Info.ItemWidth = value + Padding.Right + 3;
@@ -228,12 +238,15 @@ namespace MetroFramework.Controls
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			Pen p = new Pen(MetroPaint.GetStyleBrush(this.Style), Padding.Right);
-			// The style-colored line along the right edge is Padding.Right thick.
-			float x = this.Width - p.Width;
+			using (SolidBrush brush = MetroPaint.GetStyleBrush(this.Style))
+			using (Pen p = new Pen(brush, Padding.Right))
+			{
+				// The style-colored line along the right edge is Padding.Right thick.
+				float x = this.Width - p.Width;
 
-			//Draw a line to easily distinguish the Action with the Body of the form
-			e.Graphics.DrawLine(p, x, 0, x, this.Height);
+				//Draw a line to easily distinguish the Action with the Body of the form
+				e.Graphics.DrawLine(p, x, 0, x, this.Height);
+			}
 		}
 
 		protected override void OnSizeChanged(EventArgs e)

@@ -546,6 +546,7 @@ namespace MetroFramework.Controls
                       this.Height - 2 - offsetY,
                       BorderFrameRadius);
                 }
+                path.Dispose();
 
                 // The border path is inset by half the pen width, using integer division. With
                 // BorderWidth 3 and Width 200 it runs from x 1 to 198.
@@ -555,6 +556,7 @@ namespace MetroFramework.Controls
                     this.Width - BorderWidth * 1 - offsetX,
                     this.Height - BorderWidth * 1 - offsetY,
                     BorderFrameRadius);
+                borderPen.Dispose();
 
                 //Icon
                 if (Image != null)
@@ -582,12 +584,16 @@ namespace MetroFramework.Controls
 
                 if (fontResize == MetroLabelResizeFontMode.ResizeFont)
                 {
+                    fontToUse.Dispose();
                     fontToUse = CommonTools.GetFontDueToScreenResolution(5, this.FindForm(), this.Font);
                 }
 
                 // The text is centred on the control's midpoint, moved by TextOffset (5 px down by
                 // default).
-                g.DrawString(Text, fontToUse, new SolidBrush(ForeColor), Width / 2 + textOffset.X, Height / 2 + textOffset.Y, sf);
+                using (SolidBrush textBrush = new SolidBrush(ForeColor))
+                    g.DrawString(Text, fontToUse, textBrush, Width / 2 + textOffset.X, Height / 2 + textOffset.Y, sf);
+                sf.Dispose();
+                fontToUse.Dispose();
             }
             catch
             {

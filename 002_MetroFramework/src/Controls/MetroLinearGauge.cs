@@ -292,12 +292,13 @@ namespace MetroFramework.Controls
         {
             try
             {
-                // Any exception here is swallowed and a repaint is requested instead.
+                // Any exception here is swallowed. No repaint is requested, since it would fail the
+                // same way.
                 base.OnPaintBackground(e);
+                OnCustomPaintBackground(new MetroPaintEventArgs(BackColor, Color.Empty, e.Graphics));
             }
             catch
             {
-                this.Invalidate();
             }
 
         }
@@ -306,6 +307,7 @@ namespace MetroFramework.Controls
             try
             {
                 base.OnPaint(e);
+                OnCustomPaint(new MetroPaintEventArgs(Color.Empty, Color.Empty, e.Graphics));
 
                 Graphics g = e.Graphics;
                 // The control height is split into two bands of height h with a gap between them.
@@ -316,23 +318,25 @@ namespace MetroFramework.Controls
                 // This is the top band, which holds the ticks and the pointer. The pen is centred
                 // on the path, so offsetting by half the border width keeps the stroke inside the
                 // control.
-                g.DrawRoundedRectangle(
-                    new Pen(ForeColor, borderWidth),
-                    BorderWidth / 2, BorderWidth / 2,
-                    this.Width - BorderWidth * 1, h - BorderWidth * 1,
-                    borderFrameRadius, true, true, true, true);
+                using (Pen framePen = new Pen(ForeColor, borderWidth))
+                    g.DrawRoundedRectangle(
+                        framePen,
+                        BorderWidth / 2, BorderWidth / 2,
+                        this.Width - BorderWidth * 1, h - BorderWidth * 1,
+                        borderFrameRadius, true, true, true, true);
                 // The spacing is measured inside the left and right borders. For example, Width
                 // 202, border 1 and 10 ticks give 20 px per step.
                 float spacing = (float)(this.Width - BorderWidth * 2) / (float)ticksQty;
                 // The loop starts at 1 and stops before ticksQty, so only the inner divisions are
                 // drawn. The two ends are covered by the frame.
-                for (int i = 1; i < ticksQty; i++)
-                {
-                    g.DrawLine(
-                        new Pen(ForeColor, tickWidth),
-                        i * spacing + BorderWidth, (float)(BorderWidth / 2),
-                        i * spacing + BorderWidth, h - BorderWidth * 1);
-                }
+                using (Pen tickPen = new Pen(ForeColor, tickWidth))
+                    for (int i = 1; i < ticksQty; i++)
+                    {
+                        g.DrawLine(
+                            tickPen,
+                            i * spacing + BorderWidth, (float)(BorderWidth / 2),
+                            i * spacing + BorderWidth, h - BorderWidth * 1);
+                    }
                 if (labelList != null && labelList.Length > 0)
                 {
                     // Segment widths are proportional to each label's Weight, so the weights must
@@ -356,34 +360,39 @@ namespace MetroFramework.Controls
                             // Only the first segment rounds its left corners and only the last
                             // segment rounds its right corners, so adjacent fills join flat. The
                             // extra pixel of width covers gaps left by the integer rounding.
-                            g.FillRoundedRectangle(new SolidBrush(ForeColor),
-                                BorderWidth / 2 + first, this.Height - h + BorderWidth / 2, w + 1, h - BorderWidth * 1,
-                                borderFrameRadius,
-                                i == 0, i == labelList.Length - 1, i == labelList.Length - 1, i == 0);
+                            using (SolidBrush fillBrush = new SolidBrush(ForeColor))
+                                g.FillRoundedRectangle(fillBrush,
+                                    BorderWidth / 2 + first, this.Height - h + BorderWidth / 2, w + 1, h - BorderWidth * 1,
+                                    borderFrameRadius,
+                                    i == 0, i == labelList.Length - 1, i == labelList.Length - 1, i == 0);
                             // Inverted segments draw their text in BackColor over a ForeColor
                             // fill. The x position is the segment's centre.
-                            g.DrawString(labelList[i].Text, this.Font,
-                                new SolidBrush(BackColor),
-                                BorderWidth / 2 + first + (w + 1) / 2,
-                                this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
+                            using (SolidBrush textBrush = new SolidBrush(BackColor))
+                                g.DrawString(labelList[i].Text, this.Font,
+                                    textBrush,
+                                    BorderWidth / 2 + first + (w + 1) / 2,
+                                    this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
                         }
                         else
                         {
-                            g.DrawString(labelList[i].Text, this.Font,
-                                new SolidBrush(ForeColor),
-                                BorderWidth / 2 + first + (w + 1) / 2,
-                                this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
+                            using (SolidBrush textBrush = new SolidBrush(ForeColor))
+                                g.DrawString(labelList[i].Text, this.Font,
+                                    textBrush,
+                                    BorderWidth / 2 + first + (w + 1) / 2,
+                                    this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
                         }
                         // The running offset places each segment directly after the previous one.
                         first = first + w;
 
 
                     }
+                    drawFormat.Dispose();
                 }
                 // The bottom frame is drawn after the segment fills so its outline stays on top of
                 // them.
-                g.DrawRoundedRectangle(
-                        new Pen(ForeColor, borderWidth),
+                using (Pen framePen = new Pen(ForeColor, borderWidth))
+                    g.DrawRoundedRectangle(
+                        framePen,
                         BorderWidth / 2, this.Height - h + BorderWidth / 2,
                         this.Width - BorderWidth * 1, h - BorderWidth * 1,
                         borderFrameRadius, true, true, true, true);
@@ -396,20 +405,23 @@ namespace MetroFramework.Controls
                 int pi = this.Width - op * 2 - pointerWidth;
                 // The value is a percentage that is multiplied before dividing. For example, Width
                 // 200, radius 8, pointer 10 and value 50 give x = 8 + 174*50/100 = 95.
-                g.FillRectangle(
-                    new SolidBrush(this.ForeColor),
-                    op + pi * pointerValue / 100, BorderWidth, pointerWidth, h - BorderWidth);
+                using (SolidBrush pointerBrush = new SolidBrush(this.ForeColor))
+                    g.FillRectangle(
+                        pointerBrush,
+                        op + pi * pointerValue / 100, BorderWidth, pointerWidth, h - BorderWidth);
                 // The outline in BackColor is inset by one pixel so the pointer stands out from
                 // ticks of the same colour.
-                g.DrawRectangle(
-                    new Pen(this.BackColor, 1F),
-                    op + pi * pointerValue / 100 + 1, BorderWidth / 2 + 1, pointerWidth - 2, h - BorderWidth - 2);
+                using (Pen outlinePen = new Pen(this.BackColor, 1F))
+                    g.DrawRectangle(
+                        outlinePen,
+                        op + pi * pointerValue / 100 + 1, BorderWidth / 2 + 1, pointerWidth - 2, h - BorderWidth - 2);
 
+                OnPaintForeground(e);
             }
             catch
             {
-                // Any drawing exception discards this frame and requests another paint.
-                this.Invalidate();
+                // Any drawing exception discards the rest of this frame. No repaint is requested,
+                // since it would fail the same way.
             }
 
         }

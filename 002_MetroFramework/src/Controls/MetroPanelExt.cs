@@ -261,12 +261,13 @@ namespace MetroFramework.Controls
         {
             try
             {
-                // Any exception here is swallowed and a repaint is requested instead.
+                // Any exception here is swallowed. No repaint is requested, since it would fail the
+                // same way.
                 base.OnPaintBackground(e);
+                OnCustomPaintBackground(new MetroPaintEventArgs(BackColor, Color.Empty, e.Graphics));
             }
             catch
             {
-                this.Invalidate();
             }
 
         }
@@ -288,6 +289,7 @@ namespace MetroFramework.Controls
             try
             {
                 base.OnPaint(e);
+                OnCustomPaint(new MetroPaintEventArgs(Color.Empty, Color.Empty, e.Graphics));
 
                 Graphics g = e.Graphics;
 
@@ -296,13 +298,15 @@ namespace MetroFramework.Controls
                 {
                     // The flat fill is inset by one pixel so the ForeColor frame drawn next covers
                     // its edge.
-                    g.FillRoundedRectangle(new SolidBrush(backColorTop), 1, 1, this.Width - 2, this.Height - 2,
-                        borderFrameRadius, true, true, true, true);
-                    g.DrawRoundedRectangle(
-                        new Pen(ForeColor, borderWidth),
-                        BorderWidth / 2, BorderWidth / 2,
-                        this.Width - BorderWidth * 1, this.Height - BorderWidth * 1,
-                        borderFrameRadius, true, true, true, true);
+                    using (SolidBrush fillBrush = new SolidBrush(backColorTop))
+                        g.FillRoundedRectangle(fillBrush, 1, 1, this.Width - 2, this.Height - 2,
+                            borderFrameRadius, true, true, true, true);
+                    using (Pen framePen = new Pen(ForeColor, borderWidth))
+                        g.DrawRoundedRectangle(
+                            framePen,
+                            BorderWidth / 2, BorderWidth / 2,
+                            this.Width - BorderWidth * 1, this.Height - BorderWidth * 1,
+                            borderFrameRadius, true, true, true, true);
 
                 }
                 else
@@ -312,37 +316,40 @@ namespace MetroFramework.Controls
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     // This darker full-size shape sits behind the gradient, which is inset by two
                     // pixels, so it shows as a rim on the top and left.
-                    g.FillRoundedRectangle(new SolidBrush(ControlPaint.Dark(backColorTop, 0.2F)),
-                        0, 0, this.Width - 2, this.Height - 2, borderFrameRadius, true, true, true, true);
+                    using (SolidBrush rimBrush = new SolidBrush(ControlPaint.Dark(backColorTop, 0.2F)))
+                        g.FillRoundedRectangle(rimBrush,
+                            0, 0, this.Width - 2, this.Height - 2, borderFrameRadius, true, true, true, true);
                     // The gradient is vertical. It starts as backColorBottom at y = 0 and ends at
                     // the bottom edge as backColorTop darkened by backColorGradient. A value of 0
                     // leaves backColorTop undarkened.
-                    LinearGradientBrush brush = new LinearGradientBrush(
+                    using (LinearGradientBrush brush = new LinearGradientBrush(
                         new Point(this.Width / 2, 0), new Point(this.Width / 2, this.Height),
-                        backColorBottom, backColorGradient == 0F ? backColorTop : ControlPaint.Dark(backColorTop, backColorGradient));
-                    g.FillRoundedRectangle(brush,
-                        2, 2, this.Width - 4 - 2, this.Height - 4 - 2, borderFrameRadius, true, true, true, true);
+                        backColorBottom, backColorGradient == 0F ? backColorTop : ControlPaint.Dark(backColorTop, backColorGradient)))
+                        g.FillRoundedRectangle(brush,
+                            2, 2, this.Width - 4 - 2, this.Height - 4 - 2, borderFrameRadius, true, true, true, true);
                     // The light border outlines exactly the same rectangle as the gradient fill.
-                    g.DrawRoundedRectangle(new Pen(ControlPaint.Light(SystemColors.InactiveBorder, 0F)),
-                        2, 2, this.Width - 4 - 2, this.Height - 4 - 2, borderFrameRadius, true, true, true, true);
+                    using (Pen borderPen = new Pen(ControlPaint.Light(SystemColors.InactiveBorder, 0F)))
+                        g.DrawRoundedRectangle(borderPen,
+                            2, 2, this.Width - 4 - 2, this.Height - 4 - 2, borderFrameRadius, true, true, true, true);
                     // The opacity replaces the shadow colour's own alpha and must lie in 0–255.
-                    // Otherwise FromArgb throws and the catch below requests another paint.
+                    // Otherwise FromArgb throws and the catch below drops the shadow.
                     Color shadowColor = Color.FromArgb(
                         backColorShadowOpacity, backColorShadow.R, backColorShadow.G, backColorShadow.B);
                     // The shadow covers the lower half of the inner area. For example, Height 106
                     // gives a top of 2 + 50 = 52 and a height of 50.
-                    g.FillRoundedRectangle(new SolidBrush(shadowColor),
-                        2, 2 + (this.Height - 6) / 2, this.Width - 4, (this.Height - 6) / 2,
-                        borderFrameRadius,
-                        true, true, true, true);
+                    using (SolidBrush shadowBrush = new SolidBrush(shadowColor))
+                        g.FillRoundedRectangle(shadowBrush,
+                            2, 2 + (this.Height - 6) / 2, this.Width - 4, (this.Height - 6) / 2,
+                            borderFrameRadius,
+                            true, true, true, true);
                 }
 
-
+                OnPaintForeground(e);
             }
             catch
             {
-                // Any drawing exception discards this frame and requests another paint.
-                this.Invalidate();
+                // Any drawing exception discards the rest of this frame. No repaint is requested,
+                // since it would fail the same way.
             }
 
         }

@@ -361,7 +361,8 @@ namespace MetroFramework.ControlsClass
             _StringFormat.LineAlignment = StringAlignment.Center;
 
             // The row is filled with the style colour before the text is drawn.
-            e.Graphics.FillRectangle(new SolidBrush(_color), _clipRectangle);
+            using (SolidBrush _fillBrush = new SolidBrush(_color))
+                e.Graphics.FillRectangle(_fillBrush, _clipRectangle);
 
             // Example: a row of (0,0,100,20) becomes (5,0,100,20) after Offset and then
             // (7,0,96,20) after Inflate. The text is indented 7 px and narrowed by 4 px.
@@ -370,6 +371,8 @@ namespace MetroFramework.ControlsClass
 
             e.Graphics.DrawString(_ToolStripMenuItem.Text, _ToolStripMenuItem.Font, _SolidBrush,
                                  _clipRectangle, _StringFormat);
+            _SolidBrush.Dispose();
+            _StringFormat.Dispose();
         }
         /// <summary>
         /// Initialize Action Bar
@@ -472,7 +475,8 @@ namespace MetroFramework.ControlsClass
                     
                     control.Left = _Left;
 
-                    // The slide timer is stopped only here, after the final position is set.
+                    // The slide timer is stopped here, after the final position is set, or by the
+                    // catch below when a step fails, so a failing slide does not tick forever.
                     m_timerSlide.Stop();
                 }
                 else
@@ -483,7 +487,7 @@ namespace MetroFramework.ControlsClass
                         SlideActionBarLocation(control);
                     });
                 }
-            }catch{ }
+            }catch{ m_timerSlide.Stop(); }
         }
         private void SlideActionBarSize(MetroActionBar control)
         {
@@ -551,7 +555,7 @@ namespace MetroFramework.ControlsClass
                 {
                     Parent.Invoke((MethodInvoker)delegate
                     {
-                        SlideActionBarLocation(control);
+                        SlideActionBarSize(control);
                     });
                 }
             }catch{ }

@@ -58,7 +58,9 @@ namespace MetroFramework.Drawing
             try
             {
                 // A missing key or value ends in an exception that the catch below handles.
-                string currentOsversion = (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion").GetValue("ProductName");
+                string currentOsversion;
+                using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion"))
+                    currentOsversion = (string)key.GetValue("ProductName");
                 if (currentOsversion.Contains("Windows 10") == false)
                 {
                     return false;

@@ -159,12 +159,14 @@ namespace MetroFramewok.Drawing
             bool blRadius = true)
         {
             var rectangle = new RectangleF(x, y, width, height);
-            GraphicsPath path = GenerateRoundedRectangle(graphics, rectangle, radius, tlRadius, trRadius, brRadius, blRadius);
-            // Anti-aliasing holds only for this draw; the caller's mode is put back afterwards.
-            SmoothingMode oldSmoothingMode = graphics.SmoothingMode;
-            graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            graphics.DrawPath(pen, path);
-            graphics.SmoothingMode = oldSmoothingMode;
+            using (GraphicsPath path = GenerateRoundedRectangle(graphics, rectangle, radius, tlRadius, trRadius, brRadius, blRadius))
+            {
+                // Anti-aliasing holds only for this draw; the caller's mode is put back afterwards.
+                SmoothingMode oldSmoothingMode = graphics.SmoothingMode;
+                graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                graphics.DrawPath(pen, path);
+                graphics.SmoothingMode = oldSmoothingMode;
+            }
         }
 
         /// <summary>
@@ -205,11 +207,13 @@ namespace MetroFramewok.Drawing
             bool blRadius = true)
         {
             var rectangle = new RectangleF(x, y, width, height);
-            GraphicsPath path = GenerateRoundedRectangle(graphics, rectangle, radius, tlRadius, trRadius, brRadius, blRadius);
-            SmoothingMode oldSmoothingMode = graphics.SmoothingMode;
-            graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            graphics.FillPath(brush, path);
-            graphics.SmoothingMode = oldSmoothingMode;
+            using (GraphicsPath path = GenerateRoundedRectangle(graphics, rectangle, radius, tlRadius, trRadius, brRadius, blRadius))
+            {
+                SmoothingMode oldSmoothingMode = graphics.SmoothingMode;
+                graphics.SmoothingMode = SmoothingMode.AntiAlias;
+                graphics.FillPath(brush, path);
+                graphics.SmoothingMode = oldSmoothingMode;
+            }
         }
 
         public static void FillRoundedRectangle(this Graphics graphics, Brush brush, int x, int y, int width, int height,
