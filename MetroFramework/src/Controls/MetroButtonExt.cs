@@ -190,10 +190,10 @@ namespace MetroFramework.Controls
         [DefaultValue(MetroLabelResizeFontMode.FixedFont)]
         public MetroLabelResizeFontMode fontResize
         {
-            get { return FontResize; }
-            set { FontResize = value; }
+            get { return fontResizeMode; }
+            set { fontResizeMode = value; }
         }
-        private MetroLabelResizeFontMode FontResize = MetroLabelResizeFontMode.ResizeFont;
+        private MetroLabelResizeFontMode fontResizeMode = MetroLabelResizeFontMode.ResizeFont;
 
         /// <summary>
         /// Also used as the border pen width. Setting it repaints.

@@ -341,20 +341,20 @@ namespace MetroFramework.Controls
                 {
                     // Segment widths are proportional to each label's Weight, so the weights must
                     // sum to a non-zero total.
-                    int qty = 0;
+                    int totalWeight = 0;
                     for (int i = 0; i < labelList.Length; i++)
                     {
-                        qty += labelList[i].Weight;
+                        totalWeight += labelList[i].Weight;
                     }
                     var drawFormat = new StringFormat();
                     drawFormat.LineAlignment = StringAlignment.Center;
                     drawFormat.Alignment = StringAlignment.Center;
-                    int first = 0;
+                    int segmentLeft = 0;
                     for (int i = 0; i < labelList.Length; i++)
                     {
                         // Widths use integer division. For example, Width 201, border 1 and
                         // weights 1 and 3 give 50 and 150.
-                        int w = (this.Width - BorderWidth) * labelList[i].Weight / qty;
+                        int w = (this.Width - BorderWidth) * labelList[i].Weight / totalWeight;
                         if (labelList[i].Inverted)
                         {
                             // Only the first segment rounds its left corners and only the last
@@ -362,7 +362,7 @@ namespace MetroFramework.Controls
                             // extra pixel of width covers gaps left by the integer rounding.
                             using (SolidBrush fillBrush = new SolidBrush(ForeColor))
                                 g.FillRoundedRectangle(fillBrush,
-                                    BorderWidth / 2 + first, this.Height - h + BorderWidth / 2, w + 1, h - BorderWidth * 1,
+                                    BorderWidth / 2 + segmentLeft, this.Height - h + BorderWidth / 2, w + 1, h - BorderWidth * 1,
                                     borderFrameRadius,
                                     i == 0, i == labelList.Length - 1, i == labelList.Length - 1, i == 0);
                             // Inverted segments draw their text in BackColor over a ForeColor
@@ -370,7 +370,7 @@ namespace MetroFramework.Controls
                             using (SolidBrush textBrush = new SolidBrush(BackColor))
                                 g.DrawString(labelList[i].Text, this.Font,
                                     textBrush,
-                                    BorderWidth / 2 + first + (w + 1) / 2,
+                                    BorderWidth / 2 + segmentLeft + (w + 1) / 2,
                                     this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
                         }
                         else
@@ -378,11 +378,11 @@ namespace MetroFramework.Controls
                             using (SolidBrush textBrush = new SolidBrush(ForeColor))
                                 g.DrawString(labelList[i].Text, this.Font,
                                     textBrush,
-                                    BorderWidth / 2 + first + (w + 1) / 2,
+                                    BorderWidth / 2 + segmentLeft + (w + 1) / 2,
                                     this.Height - h / 2 + BorderWidth / 2 - 1, drawFormat);
                         }
                         // The running offset places each segment directly after the previous one.
-                        first = first + w;
+                        segmentLeft = segmentLeft + w;
 
 
                     }
@@ -399,22 +399,22 @@ namespace MetroFramework.Controls
 
                 // The pointer's travel is inset by the corner radius on each side so it never sits
                 // inside a rounded corner.
-                int op = borderFrameRadius;
+                int pointerInset = borderFrameRadius;
                 // The usable travel excludes the pointer's own width, so 100 puts its right edge
                 // at Width minus the radius.
-                int pi = this.Width - op * 2 - pointerWidth;
+                int pointerTravel = this.Width - pointerInset * 2 - pointerWidth;
                 // The value is a percentage that is multiplied before dividing. For example, Width
                 // 200, radius 8, pointer 10 and value 50 give x = 8 + 174*50/100 = 95.
                 using (SolidBrush pointerBrush = new SolidBrush(this.ForeColor))
                     g.FillRectangle(
                         pointerBrush,
-                        op + pi * pointerValue / 100, BorderWidth, pointerWidth, h - BorderWidth);
+                        pointerInset + pointerTravel * pointerValue / 100, BorderWidth, pointerWidth, h - BorderWidth);
                 // The outline in BackColor is inset by one pixel so the pointer stands out from
                 // ticks of the same colour.
                 using (Pen outlinePen = new Pen(this.BackColor, 1F))
                     g.DrawRectangle(
                         outlinePen,
-                        op + pi * pointerValue / 100 + 1, BorderWidth / 2 + 1, pointerWidth - 2, h - BorderWidth - 2);
+                        pointerInset + pointerTravel * pointerValue / 100 + 1, BorderWidth / 2 + 1, pointerWidth - 2, h - BorderWidth - 2);
 
                 OnPaintForeground(e);
             }
