@@ -109,8 +109,7 @@ namespace MetroFramework.Controls
 			{
 				if (obj is ToolStripMenuItem)
 				{
-					ToolStripMenuItem itemMenu = obj as ToolStripMenuItem;
-					AddItem(itemMenu);
+					AddItem(obj as ToolStripMenuItem);
 				}
 				else if (obj is ToolStripSeparator)
 				{

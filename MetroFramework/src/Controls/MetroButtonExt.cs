@@ -492,12 +492,8 @@ namespace MetroFramework.Controls
 
                 if (BackColor.A == 255) e.Graphics.Clear(BackColor); //prevents ghosting on transition from transparent background to opaque background on BackColor property set/changed
 
-                Graphics g;
-                Pen borderPen;
-
-                g = e.Graphics;
-                
-                borderPen = new Pen(BorderFrameColor, borderWidth);
+                Graphics g = e.Graphics;
+                Pen borderPen = new Pen(BorderFrameColor, borderWidth);
                 
                 //enlarge area for actual fill to include the upper and left part of the border. this will produce a matching darker shade/tone
                 var path = new GraphicsPath();
@@ -568,8 +564,8 @@ namespace MetroFramework.Controls
                         Image,
                         imageLocation.X * ratio.Horizontal + offsetX,
                         imageLocation.Y * ratio.Vertical + offsetY,
-                        (float)imageSize.Width,
-                        (float)imageSize.Height
+                        imageSize.Width,
+                        imageSize.Height
                     );
                 }
 

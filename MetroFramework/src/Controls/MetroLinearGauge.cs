@@ -326,7 +326,7 @@ namespace MetroFramework.Controls
                         borderFrameRadius, true, true, true, true);
                 // The spacing is measured inside the left and right borders. For example, Width
                 // 202, border 1 and 10 ticks give 20 px per step.
-                float spacing = (float)(this.Width - BorderWidth * 2) / (float)ticksQty;
+                float spacing = (float)(this.Width - BorderWidth * 2) / ticksQty;
                 // The loop starts at 1 and stops before ticksQty, so only the inner divisions are
                 // drawn. The two ends are covered by the frame.
                 using (Pen tickPen = new Pen(ForeColor, tickWidth))
@@ -334,7 +334,7 @@ namespace MetroFramework.Controls
                     {
                         g.DrawLine(
                             tickPen,
-                            i * spacing + BorderWidth, (float)(BorderWidth / 2),
+                            i * spacing + BorderWidth, BorderWidth / 2,
                             i * spacing + BorderWidth, h - BorderWidth * 1);
                     }
                 if (labelList != null && labelList.Length > 0)

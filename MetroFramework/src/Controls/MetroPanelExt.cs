@@ -204,7 +204,7 @@ namespace MetroFramework.Controls
                 Invalidate();
             }
         }
-        private Color backColorShadow = Color.FromArgb((int)100, (int)70, (int)130, (int)180);
+        private Color backColorShadow = Color.FromArgb(100, 70, 130, 180);
         [DisplayName("BackColorShadow"), Category("Appearance"), Description("BackColorShadow")]
         public Color BackColorShadow
         {

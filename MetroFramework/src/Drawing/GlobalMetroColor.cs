@@ -82,7 +82,7 @@ namespace MetroFramework.Drawing
 
                 // The low byte becomes red and the third byte becomes blue. The top byte is
                 // dropped. For 0xFF1E90C8 this gives red 0xC8, green 0x90 and blue 0x1E.
-                int win10BgrColor = (int)(bytes[3] << 16 | bytes[2] << 8 | bytes[1]);
+                int win10BgrColor = bytes[3] << 16 | bytes[2] << 8 | bytes[1];
                 int red = (win10BgrColor >> 16) & 0xFF;
                 int green = (win10BgrColor >> 8) & 0xFF;
                 int blue = (win10BgrColor >> 0) & 0xFF;
